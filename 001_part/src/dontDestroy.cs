@@ -1,0 +1,17 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Environments;
+using UnityEngine;
+
+[Serializable]
+public class dontDestroy : MonoBehaviour
+{
+	public virtual void  Awake (){
+// Keeps this whole object alive when a new scene loads.
+DontDestroyOnLoad(transform.gameObject);
+}
+public virtual void  Main (){
+
+}
+}

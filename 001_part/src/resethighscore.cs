@@ -1,0 +1,17 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Environments;
+using UnityEngine;
+
+[Serializable]
+public class resethighscore : MonoBehaviour
+{
+	public virtual void  Start (){
+// Wipes the saved best score every time this object's scene starts.
+PlayerPrefs.SetFloat("highscore",0);
+}
+public virtual void  Main (){
+
+}
+}
