@@ -3,6 +3,7 @@ using UnityEngine.Advertisements;
 
 public partial class PlayAdd : MonoBehaviour
 {
+    public int lives;
     private void Awake()
     {
         // Missing "lives" key yields 0, so first launch shows no ad.
