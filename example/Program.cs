@@ -51,7 +51,6 @@ public static class Scenes
 		score.scoreText = Text("Score");
 		score.HighscoreText = Text("Highscore");
 		var waves = new GameObject("WaveMannager").AddComponent<WaveMannager>();
-		waves.transform.position = new Vector3(0, 5, 0);
 		waves.scoreText = Text("Wave");
 		waves.falseenemy = new GameObject("falseenemy") { tag = "Enemy" }.Prefab();
 		waves.falseenemy.AddComponent<Destroy>();

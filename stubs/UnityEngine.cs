@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: the members the scripts call, no renderer, and plain physics.
-// Engine is the host's part: scene builders, the loaded scene, Quit, and running frames.
+// Stand-in for the Unity engine: the called members, plain physics, no renderer; Engine is the host's part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -298,11 +297,7 @@ public static class Input
 	public static Touch GetTouch(int index) => touches[index];
 	public static bool GetMouseButtonDown(int button) => down;
 
-	public static void Click(Vector3 point)
-	{
-		down = true;
-		mousePosition = point;
-	}
+	public static void Click(Vector3 point) => (down, mousePosition) = (true, point);
 
 	public static void Tap(Vector3 point) => touches = new[] { new Touch { position = point } };
 }
