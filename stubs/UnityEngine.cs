@@ -235,6 +235,7 @@ public struct Vector2
 {
 	public float x, y;
 	public Vector2(float x, float y) => (this.x, this.y) = (x, y);
+	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
 }
 
 public struct Quaternion
@@ -285,7 +286,7 @@ public enum TouchPhase { Began }
 public struct Touch
 {
 	public TouchPhase phase;
-	public Vector3 position;
+	public Vector2 position;
 }
 
 public static class Input
@@ -299,5 +300,5 @@ public static class Input
 
 	public static void Click(Vector3 point) => (down, mousePosition) = (true, point);
 
-	public static void Tap(Vector3 point) => touches = new[] { new Touch { position = point } };
+	public static void Tap(Vector3 point) => touches = new[] { new Touch { position = new(point.x, point.y) } };
 }

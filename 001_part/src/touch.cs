@@ -27,9 +27,9 @@ checkTouch(Input.mousePosition);
 }
 }
 }
-public virtual void  checkTouch ( object pos  ){
+public virtual void  checkTouch ( Vector3 pos  ){
 // Only x and y feed the 2D overlap test, so targets need a Collider2D.
-Vector3 point = Camera.main.ScreenToWorldPoint(((Vector3)(pos)));
+Vector3 point = Camera.main.ScreenToWorldPoint(pos);
 Vector2 jumpHere = new Vector2(point.x,point.y);
 Collider2D hit = Physics2D.OverlapPoint(jumpHere);
 if (hit  ) {
