@@ -34,8 +34,8 @@ Vector2 jumpHere = new Vector2(point.x,point.y);
 Collider2D hit = Physics2D.OverlapPoint(jumpHere);
 if (hit  ) {
 // SendMessage needs a "tapped" receiver on the hit object, else Unity logs an error.
-Debug.Log(((hit.transform.gameObject) as GameObject).name);
-(hit.transform.gameObject).SendMessage("tapped");
+Debug.Log(hit.transform.gameObject.name);
+hit.transform.gameObject.SendMessage("tapped");
 }
 }
 public virtual void  Main (){
