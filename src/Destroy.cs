@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using Boo.Lang.Environments;
 using UnityEngine;
 
 [Serializable]

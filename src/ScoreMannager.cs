@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using Boo.Lang.Environments;
 using UnityEngine;
 using UnityEngine.UI;
 

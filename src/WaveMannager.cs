@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using Boo.Lang.Environments;
-using UnityScript.Lang;
 using UnityEngine;
 using UnityEngine.UI;
 

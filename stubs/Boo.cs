@@ -1,16 +1,8 @@
-// Stand-in for the Boo and UnityScript runtimes: only what the converted scripts call or name.
+// Stand-in for the Boo runtime: only what the converted scripts call.
 namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
 		public static string op_Addition(string text, float value) => text + value;
 	}
-}
-namespace Boo.Lang.Environments
-{
-	internal class Environment { }
-}
-namespace UnityScript.Lang
-{
-	internal class Extensions { }
 }
